@@ -10,6 +10,7 @@ using System.Reflection;
 using System.Diagnostics;
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 namespace UpdateAgent
 {
@@ -120,7 +121,7 @@ namespace UpdateAgent
             }
             catch (Exception ex)
             {
-                if (ex.Message.ToString().Contains("Could not find file") == true)
+                if (ex is FileNotFoundException)
                 {
                     using (StreamWriter swxxx2 = new StreamWriter(path + "\\config.txt"))
                     {
@@ -143,7 +144,7 @@ namespace UpdateAgent
                 //Convert the byte[] to a string using UTF8 encoding
                 string strMaxVersion = Encoding.UTF8.GetString(dataBuffer);
 
-                x = double.Parse(strMaxVersion);
+                x = double.Parse(strMaxVersion, CultureInfo.InvariantCulture);
                 oldVersionOnlineForReverting = x;
 
 
@@ -155,7 +156,7 @@ namespace UpdateAgent
 
                     string temp2 = sr.ReadLine();
 
-                    y = double.Parse(temp1);
+                    y = double.Parse(temp1, CultureInfo.InvariantCulture);
                     oldVersionLocalForReverting = y;
 
 
@@ -224,9 +225,9 @@ namespace UpdateAgent
                 using (StreamWriter swxxxy3 = new StreamWriter(path + "\\config.txt"))
                 {
                     swxxxy3.WriteLine("True");
-                    swxxxy3.WriteLine(y.ToString());
+                    swxxxy3.WriteLine(y.ToString(CultureInfo.InvariantCulture));
                     swxxxy3.WriteLine("False");
-                    swxxxy3.WriteLine(x.ToString());
+                    swxxxy3.WriteLine(x.ToString(CultureInfo.InvariantCulture));
                 }
             }
             return (file_X_ConditionPassed & file_Y_ConditionPassed & fileCheckConditionPassed);
@@ -277,18 +278,18 @@ namespace UpdateAgent
                     string temp1 = sr.ReadLine();
                     string temp2 = sr.ReadLine();
                     string temp3 = sr.ReadLine();
-                    n = double.Parse(temp1);
-                    m = double.Parse(temp3);
+                    n = double.Parse(temp1, CultureInfo.InvariantCulture);
+                    m = double.Parse(temp3, CultureInfo.InvariantCulture);
                 }
 
                 using (StreamWriter sw = new StreamWriter(path + "\\config.txt"))
                 {
                     sw.WriteLine("True");
-                    sw.WriteLine(m);
+                    sw.WriteLine(m.ToString(CultureInfo.InvariantCulture));
 
                     sw.WriteLine("True");
 
-                    sw.WriteLine(m);
+                    sw.WriteLine(m.ToString(CultureInfo.InvariantCulture));
                 }
 
                 closeDirectory(fromDirectory);
@@ -296,6 +297,7 @@ namespace UpdateAgent
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
@@ -321,6 +323,7 @@ namespace UpdateAgent
             }
             catch (Exception ex1)
             {
+                throw;
             }
 
         }
@@ -332,11 +335,11 @@ namespace UpdateAgent
             {
                 sw.WriteLine("True");
 
-                sw.WriteLine(oldVersionLocalForReverting.ToString());
+                sw.WriteLine(oldVersionLocalForReverting.ToString(CultureInfo.InvariantCulture));
 
-                sw.WriteLine("False");
+                sw.WriteLine("True");
 
-                sw.WriteLine(oldVersionOnlineForReverting.ToString());
+                sw.WriteLine(oldVersionOnlineForReverting.ToString(CultureInfo.InvariantCulture));
             }
         }
 
@@ -462,8 +465,9 @@ namespace UpdateAgent
             }
             catch (WebException ex)
             {
-                //revert configuration back to false, false, and with previous values
+                //revert configuration back to the previous values, with no installation pending, and stop the update
                 revertConfigDueToException();
+                throw;
             }
 
 
@@ -525,10 +529,14 @@ namespace UpdateAgent
                         }
                         catch (Exception ex)
                         {
-                            if (ex.Message.Contains("The remote server returned an error: (503) Server Unavailable") == true)
+                            if (ex is WebException webException && webException.Response is HttpWebResponse webResponse && webResponse.StatusCode == HttpStatusCode.ServiceUnavailable)
                             {
                                 passedWebRetrieval = false;
                                 System.Threading.Thread.Sleep(1000);
+                            }
+                            else
+                            {
+                                throw;
                             }
                         }
                     }
@@ -537,6 +545,7 @@ namespace UpdateAgent
             catch (Exception ex)
             {
                 revertConfigDueToException();
+                throw;
             }finally {
                 wClient.Dispose();
             }
