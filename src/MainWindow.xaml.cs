@@ -123,11 +123,11 @@ namespace UpdateAgent
             {
                 if (ex is FileNotFoundException)
                 {
-                    using (StreamWriter swxxx2 = new StreamWriter(path + "\\config.txt"))
+                    using (StreamWriter sw = new StreamWriter(path + "\\config.txt"))
                     {
-                        swxxx2.WriteLine("True");
-                        swxxx2.WriteLine("1.0");
-                        swxxx2.WriteLine("True");
+                        sw.WriteLine("True");
+                        sw.WriteLine("1.0");
+                        sw.WriteLine("True");
                     }
                     file_X_ConditionPassed = true;
 
@@ -191,9 +191,9 @@ namespace UpdateAgent
                 }
 
                 //check if directory is empty
-                var listOfFilesSize = Directory.EnumerateFiles(originalDirectory + "\\ConfigureAndPlay");
-                var listOfDirectoriesSize = Directory.EnumerateDirectories(originalDirectory + "\\ConfigureAndPlay");
-                if (listOfFilesSize.Count() == 0 && listOfDirectoriesSize.Count() == 0)
+                var listOfFiles = Directory.EnumerateFiles(originalDirectory + "\\ConfigureAndPlay");
+                var listOfDirectories = Directory.EnumerateDirectories(originalDirectory + "\\ConfigureAndPlay");
+                if (listOfFiles.Count() == 0 && listOfDirectories.Count() == 0)
                 {
                     file_X_ConditionPassed = true;
                     file_Y_ConditionPassed = true;
@@ -222,12 +222,12 @@ namespace UpdateAgent
             if ((file_X_ConditionPassed & file_Y_ConditionPassed & fileCheckConditionPassed) == true)
             {
                 //install update stuff
-                using (StreamWriter swxxxy3 = new StreamWriter(path + "\\config.txt"))
+                using (StreamWriter sw = new StreamWriter(path + "\\config.txt"))
                 {
-                    swxxxy3.WriteLine("True");
-                    swxxxy3.WriteLine(y.ToString(CultureInfo.InvariantCulture));
-                    swxxxy3.WriteLine("False");
-                    swxxxy3.WriteLine(x.ToString(CultureInfo.InvariantCulture));
+                    sw.WriteLine("True");
+                    sw.WriteLine(y.ToString(CultureInfo.InvariantCulture));
+                    sw.WriteLine("False");
+                    sw.WriteLine(x.ToString(CultureInfo.InvariantCulture));
                 }
             }
             return (file_X_ConditionPassed & file_Y_ConditionPassed & fileCheckConditionPassed);
@@ -485,7 +485,7 @@ namespace UpdateAgent
             {
                 bool passedWebRetrieval = false;
 
-                string originalDirectoryXYZ = Path.Combine(originalDirectory, localDirectory);
+                string localDirectoryPath = Path.Combine(originalDirectory, localDirectory);
                 if (folderList.Count != 0)
                 {
                     foreach (string folder in folderList)
@@ -496,7 +496,7 @@ namespace UpdateAgent
 
                             string folderNameForRegex = gitHubEmptyDirectoryRefinementRegex(folder);
 
-                            if (isInsideDirectory(originalDirectoryXYZ, originalDirectory + "\\" + localDirectory + "\\" + folderName) == false)
+                            if (isInsideDirectory(localDirectoryPath, originalDirectory + "\\" + localDirectory + "\\" + folderName) == false)
                             {
                                 continue;
                             }
@@ -514,7 +514,7 @@ namespace UpdateAgent
 
                 foreach (string file in fileList)
                 {
-                    if (isInsideDirectory(originalDirectoryXYZ, originalDirectoryXYZ + "\\" + file) == false)
+                    if (isInsideDirectory(localDirectoryPath, localDirectoryPath + "\\" + file) == false)
                     {
                         continue;
                     }
@@ -524,7 +524,7 @@ namespace UpdateAgent
                     {
                         try
                         {
-                            wClient.DownloadFile(onlinePath + "/" + branchDirectory + "/" + file, originalDirectoryXYZ + "\\" + file);
+                            wClient.DownloadFile(onlinePath + "/" + branchDirectory + "/" + file, localDirectoryPath + "\\" + file);
                             passedWebRetrieval = true;
                         }
                         catch (Exception ex)
@@ -672,19 +672,19 @@ namespace UpdateAgent
 
                 if (process_FTPAutoSync.Length >= 1)
                 {
-                    foreach (Process process_xxx in process_FTPAutoSync)
+                    foreach (Process process in process_FTPAutoSync)
                     {
-                        System.Windows.MessageBox.Show("Closing FTPAutoSync For Updating. " + process_xxx.ProcessName, "FTPAutoSync Update");
-                        process_xxx.Kill();
+                        System.Windows.MessageBox.Show("Closing FTPAutoSync For Updating. " + process.ProcessName, "FTPAutoSync Update");
+                        process.Kill();
                     }
                 }
 
                 if (process_FTPDownload4.Length >= 1)
                 {
-                    foreach (Process process_xxx in process_FTPDownload4)
+                    foreach (Process process in process_FTPDownload4)
                     {
-                        System.Windows.MessageBox.Show("Closing FTPAutoSync For Updating. " + process_xxx.ProcessName, "FTPAutoSync Update");
-                        process_xxx.Kill();
+                        System.Windows.MessageBox.Show("Closing FTPAutoSync For Updating. " + process.ProcessName, "FTPAutoSync Update");
+                        process.Kill();
                     }
                 }
             }
