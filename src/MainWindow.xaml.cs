@@ -100,8 +100,8 @@ namespace UpdateAgent
             bool file_X_ConditionPassed = false;
             bool file_Y_ConditionPassed = false;
             bool fileCheckConditionPassed = false;
-            double x = 1;
-            double y = 1;
+            double onlineVersion = 1;
+            double localVersion = 1;
             try
             {
                 //local file
@@ -144,23 +144,23 @@ namespace UpdateAgent
                 //Convert the byte[] to a string using UTF8 encoding
                 string strMaxVersion = Encoding.UTF8.GetString(dataBuffer);
 
-                x = double.Parse(strMaxVersion, CultureInfo.InvariantCulture);
-                oldVersionOnlineForReverting = x;
+                onlineVersion = double.Parse(strMaxVersion, CultureInfo.InvariantCulture);
+                oldVersionOnlineForReverting = onlineVersion;
 
 
                 using (StreamReader sr = new StreamReader(path + "\\config.txt"))
                 {
                     string str = sr.ReadLine();
 
-                    string temp1 = sr.ReadLine();
+                    string localVersionLine = sr.ReadLine();
 
                     string temp2 = sr.ReadLine();
 
-                    y = double.Parse(temp1, CultureInfo.InvariantCulture);
-                    oldVersionLocalForReverting = y;
+                    localVersion = double.Parse(localVersionLine, CultureInfo.InvariantCulture);
+                    oldVersionLocalForReverting = localVersion;
 
 
-                    if (x > y)
+                    if (onlineVersion > localVersion)
                     {
                         file_Y_ConditionPassed = true;
                     }
@@ -178,7 +178,7 @@ namespace UpdateAgent
 
             try
             {
-                //check if directory exists, if it does not, then do update, automatically set to 1 since the condition to satisfy is x>y
+                //check if directory exists, if it does not, then do update, automatically set to 1 since the condition to satisfy is onlineVersion > localVersion
                 //else, do checks in the directory and if empty, then set to 1
 
                 //check if directory exists
@@ -225,9 +225,9 @@ namespace UpdateAgent
                 using (StreamWriter sw = new StreamWriter(path + "\\config.txt"))
                 {
                     sw.WriteLine("True");
-                    sw.WriteLine(y.ToString(CultureInfo.InvariantCulture));
+                    sw.WriteLine(localVersion.ToString(CultureInfo.InvariantCulture));
                     sw.WriteLine("False");
-                    sw.WriteLine(x.ToString(CultureInfo.InvariantCulture));
+                    sw.WriteLine(onlineVersion.ToString(CultureInfo.InvariantCulture));
                 }
             }
             return (file_X_ConditionPassed & file_Y_ConditionPassed & fileCheckConditionPassed);
@@ -271,25 +271,25 @@ namespace UpdateAgent
                 recursiveCopy(originalDirectory + "\\" + fromDirectory, originalDirectory + "\\" + toDirectory);
 
                 //re-adjust this to reset the update versions
-                double m, n;
+                double onlineVersion, localVersion;
                 using (StreamReader sr = new StreamReader(path + "\\config.txt"))
                 {
                     string str = sr.ReadLine();
-                    string temp1 = sr.ReadLine();
+                    string localVersionLine = sr.ReadLine();
                     string temp2 = sr.ReadLine();
-                    string temp3 = sr.ReadLine();
-                    n = double.Parse(temp1, CultureInfo.InvariantCulture);
-                    m = double.Parse(temp3, CultureInfo.InvariantCulture);
+                    string onlineVersionLine = sr.ReadLine();
+                    localVersion = double.Parse(localVersionLine, CultureInfo.InvariantCulture);
+                    onlineVersion = double.Parse(onlineVersionLine, CultureInfo.InvariantCulture);
                 }
 
                 using (StreamWriter sw = new StreamWriter(path + "\\config.txt"))
                 {
                     sw.WriteLine("True");
-                    sw.WriteLine(m.ToString(CultureInfo.InvariantCulture));
+                    sw.WriteLine(onlineVersion.ToString(CultureInfo.InvariantCulture));
 
                     sw.WriteLine("True");
 
-                    sw.WriteLine(m.ToString(CultureInfo.InvariantCulture));
+                    sw.WriteLine(onlineVersion.ToString(CultureInfo.InvariantCulture));
                 }
 
                 closeDirectory(fromDirectory);
