@@ -97,9 +97,9 @@ namespace UpdateAgent
         /// <returns></returns>
         public bool ifCarryOutUpdate()
         {
-            bool file_X_ConditionPassed = false;
-            bool file_Y_ConditionPassed = false;
-            bool fileCheckConditionPassed = false;
+            bool configConditionPassed = false;
+            bool versionConditionPassed = false;
+            bool connectionConditionPassed = false;
             double onlineVersion = 1;
             double localVersion = 1;
             try
@@ -110,11 +110,11 @@ namespace UpdateAgent
                     string str0 = sr0.ReadLine();
                     if (str0.Equals("True"))
                     {
-                        file_X_ConditionPassed = true;
+                        configConditionPassed = true;
                     }
                     else if (str0.Equals("False"))
                     {
-                        file_X_ConditionPassed = false;
+                        configConditionPassed = false;
                     }
                 }
 
@@ -129,7 +129,7 @@ namespace UpdateAgent
                         sw.WriteLine("1.0");
                         sw.WriteLine("True");
                     }
-                    file_X_ConditionPassed = true;
+                    configConditionPassed = true;
 
                 }
             }
@@ -162,17 +162,17 @@ namespace UpdateAgent
 
                     if (onlineVersion > localVersion)
                     {
-                        file_Y_ConditionPassed = true;
+                        versionConditionPassed = true;
                     }
                     else
                     {
-                        file_Y_ConditionPassed = false;
+                        versionConditionPassed = false;
                     }
                 }
             }
             catch (Exception ex)
             {
-                file_Y_ConditionPassed = false;
+                versionConditionPassed = false;
             }
 
 
@@ -186,8 +186,8 @@ namespace UpdateAgent
                 {
 
                     //override
-                    file_X_ConditionPassed = true;
-                    file_Y_ConditionPassed = true;
+                    configConditionPassed = true;
+                    versionConditionPassed = true;
                 }
 
                 //check if directory is empty
@@ -195,8 +195,8 @@ namespace UpdateAgent
                 var listOfDirectories = Directory.EnumerateDirectories(originalDirectory + "\\ConfigureAndPlay");
                 if (listOfFiles.Count() == 0 && listOfDirectories.Count() == 0)
                 {
-                    file_X_ConditionPassed = true;
-                    file_Y_ConditionPassed = true;
+                    configConditionPassed = true;
+                    versionConditionPassed = true;
                 }
             }
             catch (Exception ex)
@@ -210,16 +210,16 @@ namespace UpdateAgent
                 using (var client = new WebClient())
                 using (var stream = client.OpenRead("http://www.google.com"))
                 {
-                    fileCheckConditionPassed = true;
+                    connectionConditionPassed = true;
                 }
             }
             catch (Exception ex)
             {
-                fileCheckConditionPassed = false;
+                connectionConditionPassed = false;
             }
 
             //final check
-            if ((file_X_ConditionPassed & file_Y_ConditionPassed & fileCheckConditionPassed) == true)
+            if ((configConditionPassed & versionConditionPassed & connectionConditionPassed) == true)
             {
                 //install update stuff
                 using (StreamWriter sw = new StreamWriter(path + "\\config.txt"))
@@ -230,7 +230,7 @@ namespace UpdateAgent
                     sw.WriteLine(onlineVersion.ToString(CultureInfo.InvariantCulture));
                 }
             }
-            return (file_X_ConditionPassed & file_Y_ConditionPassed & fileCheckConditionPassed);
+            return (configConditionPassed & versionConditionPassed & connectionConditionPassed);
         }
 
 
